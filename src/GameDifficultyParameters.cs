@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GameDifficultyParameters  {
+
+
+	public static bool OwnPlayGetBall = true;
+	public static float minDistanceFromBall = 4;
+}

@@ -1,0 +1,536 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Xml; 
+using UnityEngine;
+
+public class LoadPlistData : MonoBehaviour
+{
+    
+    Dictionary<string, string> obj;
+    private bool isServerFileAvailable = false;
+
+    public TextAsset androidXmlDataFile;
+    public TextAsset iosXmlDataFile;
+    public string iosLinkXML; 
+    public string androidLinkXML;
+    public bool isLocalXML;
+
+    string url = string.Empty;         
+    void Awake()
+    {        
+        DontDestroyOnLoad(this);
+    }
+
+    void Start()
+    {   
+        if(isLocalXML)
+        loadXML(string.Empty);
+        else
+        GetLevel(); 
+    }
+
+    void loadXML(string text)
+    { 
+        XmlDocument levelsXMLDoc = new XmlDocument();
+        levelsXMLDoc.XmlResolver = null;
+
+        if(isServerFileAvailable)
+        {
+            levelsXMLDoc.LoadXml(text);                
+        }
+        else
+        {        
+            #if UNITY_ANDROID
+            levelsXMLDoc.LoadXml(androidXmlDataFile.text);  
+            Debug.Log("////////  local file open");   
+            #elif UNITY_IPHONE
+                levelsXMLDoc.LoadXml(iosXmlDataFile.text);         
+            #endif                         
+        }
+
+        XmlNodeList allDict = levelsXMLDoc.GetElementsByTagName("dict");
+
+        for (int i = 0; i < allDict.Count; i++)
+        {        
+            XmlNode dictNode = allDict[i];
+            XmlNodeList levelcontent = dictNode.ChildNodes;
+            
+            obj = new Dictionary<string, string>();
+
+            if (levelcontent[0].InnerText == "Amazon")
+            {
+                StoreAdConstantsValues(dictNode.ChildNodes);
+            }          
+            else if (levelcontent[0].InnerText == "adsOnVersion")
+            {
+                StoreSetupValues(dictNode.ChildNodes);
+            }      
+            else if (levelcontent[0].InnerText == "Chartboost")
+            {
+                StoreAdConstantsValues(dictNode.ChildNodes);
+            }          
+            else if (levelcontent[0].InnerText == "adsOnVersion")
+            {
+                StoreSetupValues(dictNode.ChildNodes);
+            }    
+            else if (levelcontent[0].InnerText == "allLevels")
+            {
+            } 
+        }
+        Instantiate(Resources.Load("AdsManager/adsManager"));
+        Application.LoadLevel("MainMenuScene"); 
+    }
+
+    public void GetLevel() 
+    {            
+        WWW www = new WWW(androidLinkXML); 
+        StartCoroutine(WaitForRequest(www));
+    }
+
+    IEnumerator WaitForRequest(WWW www) 
+    {
+        yield return www;        
+        if (www.error == null)
+        {
+            Debug.Log("WWW Ok, yippyyy!: "+www.text);            
+            isServerFileAvailable = true;
+            loadXML(www.text); 
+
+        } 
+        else 
+        {
+            isServerFileAvailable = false;
+            Debug.Log("WWW Error --> " + www.error);            
+            loadXML(string.Empty);
+        }
+         Application.LoadLevel("MainMenuScene"); 
+    }
+
+    void bannerSetupValues(int i, XmlNodeList values)
+    {          
+
+        if (values[0].InnerText == "OnBecomeActive")
+        { 
+            XmlNodeList bannerOnMainMenu = values[1].ChildNodes;
+            AdConstants.bOnBecomeActiveApplovin = bannerOnMainMenu[1].InnerText.ToString();
+            AdConstants.bOnBecomeActiveAdmob = bannerOnMainMenu[3].InnerText.ToString();
+            AdConstants.bOnBecomeActiveAmazon = bannerOnMainMenu[5].InnerText.ToString();
+             AdConstants.bOnBecomeActiveShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText.ToString());
+        }
+
+        if (values[2].InnerText == "OnCharacterSelection")
+        {          
+            
+        }
+
+        if (values[4].InnerText == "OnCoinShop")
+        {         
+            
+        }
+
+        if (values[6].InnerText == "OnGameover")
+        {          
+
+            XmlNodeList bannerOnMainMenu = values[7].ChildNodes;
+            AdConstants.bOnGameoverApplovin = bannerOnMainMenu[1].InnerText;
+            AdConstants.bOnGameoverAdmob = bannerOnMainMenu[3].InnerText;
+            AdConstants.bOnGameoverAmazon = bannerOnMainMenu[5].InnerText;
+            AdConstants.bOnGameoverShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+ 
+        }
+
+        if (values[8].InnerText == "OnLevelsMenu")
+        {
+
+            XmlNodeList bannerOnMainMenu = values[9].ChildNodes;
+
+            AdConstants.bOnLevelsMenuApplovin = bannerOnMainMenu[1].InnerText;
+            AdConstants.bOnLevelsMenuAdmob = bannerOnMainMenu[3].InnerText;
+            AdConstants.bOnLevelsMenuAmazon = bannerOnMainMenu[5].InnerText;
+             AdConstants.bOnLevelsMenuShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+ 
+        }
+
+        if (values[10].InnerText == "OnMainMenu")
+        {
+            XmlNodeList bannerOnMainMenu = values[11].ChildNodes;
+            AdConstants.bOnMainMenuApplovin = bannerOnMainMenu[1].InnerText;
+            AdConstants.bOnMainMenuAdmob = bannerOnMainMenu[3].InnerText;
+            AdConstants.bOnMainMenuAmazon = bannerOnMainMenu[5].InnerText;
+            AdConstants.bOnMainMenuShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+ 
+        }
+
+        if (values[12].InnerText == "OnPauseMenu")
+        {
+
+            XmlNodeList bannerOnMainMenu = values[13].ChildNodes;
+
+            AdConstants.bOnPauseApplovin = bannerOnMainMenu[1].InnerText;
+            AdConstants.bOnPauseAdmob = bannerOnMainMenu[3].InnerText;
+            AdConstants.bOnPauseAmazon = bannerOnMainMenu[5].InnerText;
+              AdConstants.bOnPauseShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+        }  
+        
+
+        if (values[14].InnerText == "OnPlaying")
+        {
+
+            XmlNodeList bannerOnMainMenu = values[15].ChildNodes;
+
+            AdConstants.bOnPlayingApplovin = bannerOnMainMenu[1].InnerText;
+            AdConstants.bOnPlayingAdmob = bannerOnMainMenu[3].InnerText;
+            AdConstants.bOnPlayingAmazon = bannerOnMainMenu[5].InnerText;
+             AdConstants.bOnPlayingShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+ 
+        }
+         
+    }
+
+
+    void interstitalSetupValues(int i,XmlNodeList values)
+    {          
+
+        if (values[0].InnerText == "OnBecomeActive")
+        { 
+            XmlNodeList intrstitalOnMainMenu = values[1].ChildNodes;
+
+            AdConstants.fOnBecomeActiveApplovin = intrstitalOnMainMenu[1].InnerText;
+            AdConstants.fOnBecomeActiveChartbhoost = intrstitalOnMainMenu[3].InnerText;
+            AdConstants.fOnBecomeActiveChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
+            AdConstants.fOnBecomeActiveAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
+            AdConstants.fOnBecomeActiveAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
+            AdConstants.fOnBecomeActiveVungleVideo = intrstitalOnMainMenu[11].InnerText;
+            AdConstants.fOnBecomeActivePlayhaven = intrstitalOnMainMenu[13].InnerText;
+            AdConstants.fOnBecomeActiveUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
+            AdConstants.fOnBecomeActiveAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
+            AdConstants.fOnBecomeActiveShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);
+        }
+
+        if (values[2].InnerText == "OnCharacterSelection")
+        {          
+            
+        }
+
+        if (values[4].InnerText == "OnCoinShop")
+        {         
+            
+        }
+
+        if (values[6].InnerText == "OnGameover")
+        {       
+            XmlNodeList intrstitalOnMainMenu = values[7].ChildNodes;
+
+            AdConstants.fOnGameoverApplovin = intrstitalOnMainMenu[1].InnerText;
+            AdConstants.fOnGameoverChartbhoost = intrstitalOnMainMenu[3].InnerText;
+            AdConstants.fOnGameoverChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
+            AdConstants.fOnGameoverAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
+            AdConstants.fOnGameoverAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
+            AdConstants.fOnGameoverVungleVideo = intrstitalOnMainMenu[11].InnerText;
+            AdConstants.fOnGameoverPlayhaven = intrstitalOnMainMenu[13].InnerText;
+            AdConstants.fOnGameoverUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
+            AdConstants.fOnGameoverAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
+            AdConstants.fOnGameoverShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);
+        }
+
+        if (values[8].InnerText == "OnLevelsMenu")
+        {          
+            XmlNodeList intrstitalOnMainMenu = values[9].ChildNodes;
+
+            AdConstants.fOnLevelsMenuApplovin = intrstitalOnMainMenu[1].InnerText;
+            AdConstants.fOnLevelsMenuChartbhoost = intrstitalOnMainMenu[3].InnerText;
+            AdConstants.fOnLevelsMenuChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
+            AdConstants.fOnLevelsMenuAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
+            AdConstants.fOnLevelsMenuAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
+            AdConstants.fOnLevelsMenuVungleVideo = intrstitalOnMainMenu[11].InnerText;
+            AdConstants.fOnLevelsMenuPlayhaven = intrstitalOnMainMenu[13].InnerText;
+            AdConstants.fOnLevelsMenuUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
+            AdConstants.fOnLevelsMenuAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
+            AdConstants.fOnLevelsMenuShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);
+            Debug.Log("BRINOZO--->>>"+ AdConstants.fOnMainMenuAdColonyVideo+AdConstants.fOnMainMenuShowAfterCount);
+        }
+
+        if (values[10].InnerText == "OnMainMenu")
+        {
+
+            XmlNodeList intrstitalOnMainMenu = values[11].ChildNodes;
+            AdConstants.fOnMainMenuApplovin = intrstitalOnMainMenu[1].InnerText;
+            AdConstants.fOnMainMenuChartbhoost = intrstitalOnMainMenu[3].InnerText;
+            AdConstants.fOnMainMenuChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
+            AdConstants.fOnMainMenuAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
+            AdConstants.fOnMainMenuAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
+            AdConstants.fOnMainMenuVungleVideo = intrstitalOnMainMenu[11].InnerText;
+            AdConstants.fOnMainMenuPlayhaven = intrstitalOnMainMenu[13].InnerText;
+            AdConstants.fOnMainMenuUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
+            AdConstants.fOnMainMenuAdColonyVideo = intrstitalOnMainMenu[17].InnerText;   
+            AdConstants.fOnMainMenuShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);    
+
+            Debug.Log("BRINOZO--->>>"+ AdConstants.fOnMainMenuAdColonyVideo+AdConstants.fOnMainMenuShowAfterCount);
+        }
+
+        if (values[12].InnerText == "OnPauseMenu")
+        {
+            XmlNodeList intrstitalOnMainMenu = values[13].ChildNodes;
+
+            AdConstants.fOnPauseApplovin = intrstitalOnMainMenu[1].InnerText;
+            AdConstants.fOnPauseChartbhoost = intrstitalOnMainMenu[3].InnerText;
+            AdConstants.fOnPauseChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
+            AdConstants.fOnPauseAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
+            AdConstants.fOnPauseAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
+            AdConstants.fOnPauseVungleVideo = intrstitalOnMainMenu[11].InnerText;
+            AdConstants.fOnPausePlayhaven = intrstitalOnMainMenu[13].InnerText;
+            AdConstants.fOnPauseUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
+            AdConstants.fOnPauseAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
+             AdConstants.fOnPauseShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText); 
+        }  
+        
+
+        if (values[14].InnerText == "OnPlaying")
+        {
+
+            XmlNodeList intrstitalOnMainMenu = values[15].ChildNodes;
+
+            AdConstants.fOnPlayingApplovin = intrstitalOnMainMenu[1].InnerText;
+            AdConstants.fOnPlayingChartbhoost = intrstitalOnMainMenu[3].InnerText;
+            AdConstants.fOnPlayingChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
+            AdConstants.fOnPlayingAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
+            AdConstants.fOnPlayingAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
+            AdConstants.fOnPlayingVungleVideo = intrstitalOnMainMenu[11].InnerText;
+            AdConstants.fOnPlayingPlayhaven = intrstitalOnMainMenu[13].InnerText;
+            AdConstants.fOnPlayingUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
+            AdConstants.fOnPlayingAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
+            AdConstants.fOnPlayingShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);
+        }    
+
+    }
+
+    void StoreSetupValues(XmlNodeList levelcontent)
+    {   
+        for (int i = 0; i < levelcontent.Count; i++)
+        {        
+            XmlNode get = levelcontent[i];
+
+            if (get.InnerText == "RateMePopUp")
+            {   
+                i++;
+                get = levelcontent[i];
+                XmlNodeList ratepopups = get.ChildNodes;
+
+                GameConstants.ratepopubRateMeAfter = int.Parse(ratepopups[1].InnerText);
+                GameConstants.ratepopubTitle = ratepopups[3].InnerText;
+                GameConstants.ratepopubMessage = ratepopups[5].InnerText;               
+                GameConstants.ratepopubOkButtonText = ratepopups[7].InnerText;             
+                GameConstants.ratepopubLaterButtonText = ratepopups[9].InnerText;
+                GameConstants.ratepopubMoreGamesButtonText = ratepopups[11].InnerText;
+                GameConstants.ratepopubUrl = ratepopups[13].InnerText;
+                GameConstants.ratepopubMoreGamesUrl = ratepopups[15].InnerText;
+            }  
+            
+            else if (get.InnerText == "Banner")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList banners = get.ChildNodes;
+                bannerSetupValues(i,banners);
+            }          
+
+            else if (get.InnerText == "NagScreen")
+            {
+                i++;
+                get = levelcontent[i];                
+                XmlNodeList interstitals = get.ChildNodes;   
+                interstitalSetupValues(i,interstitals);
+            } 
+ 
+            else if (get.InnerText == "MoreScreen")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList moreScreens = get.ChildNodes; 
+                MoreScreenValues(i,moreScreens);
+            }
+
+            else if (get.InnerText == "MoreGamesLinks")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList moreGamesLinks = get.ChildNodes; 
+                MoreGamesLinksValues(i,moreGamesLinks);
+            }    
+
+            else if (get.InnerText == "Sharing")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList sharing = get.ChildNodes; 
+                SharingValues(i,sharing);
+            }
+            
+            else if (get.InnerText == "adsOnVersion")
+            {
+                i++;
+                AdConstants.adVersion = float.Parse(levelcontent[i].InnerText);
+            }
+
+        }
+    }
+
+     
+    void SharingValues(int i,XmlNodeList values)
+    { 
+        GameConstants.shareFacebook = values[1].InnerText;
+        GameConstants.shareTwitter = values[3].InnerText;
+        GameConstants.shareGooglePlus = values[5].InnerText;
+        GameConstants.shareWebsite = values[7].InnerText;    
+    }
+
+
+    void MoreGamesLinksValues(int i,XmlNodeList values)
+    {        
+        AdConstants.moreGamesFeatureLink = values[1].InnerText;
+        AdConstants.moreGamesLink1 = values[3].InnerText;
+        AdConstants.moreGamesLink2 = values[5].InnerText;
+        AdConstants.moreGamesLink3 = values[7].InnerText;
+        AdConstants.moreGamesLink4 = values[9].InnerText;
+        AdConstants.moreGamesLink5 = values[11].InnerText;
+        AdConstants.moreGamesHudSprite = values[13].InnerText;
+        AdConstants.moreGamesHudSpriteClickedOpen = values[15].InnerText;
+        AdConstants.moreGamesFeatureSprite = values[17].InnerText;
+        AdConstants.moreGamesDeveloperAccountLink = values[19].InnerText;
+        Debug.Log("//////////     moregae"+AdConstants.moreGamesDeveloperAccountLink);
+    }
+
+    void MoreScreenValues(int i,XmlNodeList values)    
+    {        
+        if (values[0].InnerText == "OnMoreActive")
+        { 
+            XmlNodeList moreScreenOnMoreScreenActive = values[1].ChildNodes;
+            AdConstants.moreScreensChartbhoost = moreScreenOnMoreScreenActive[1].InnerText;     
+            AdConstants.moreScreensPlayhaven = moreScreenOnMoreScreenActive[3].InnerText;             
+            AdConstants.moreScreensDeveloperAccountLink = moreScreenOnMoreScreenActive[5].InnerText;        
+            AdConstants.moreScreensFeatureGameLink = moreScreenOnMoreScreenActive[7].InnerText;
+            AdConstants.moreScreensAdColonyVideo = moreScreenOnMoreScreenActive[9].InnerText;
+            AdConstants.moreScreensVungleVideo = moreScreenOnMoreScreenActive[11].InnerText;
+             AdConstants.moreScreenShowAfterCount = float.Parse(moreScreenOnMoreScreenActive[13].InnerText);
+        }
+
+    }
+
+    void StoreAdConstantsValues(XmlNodeList levelcontent)
+    {           
+        for (int i = 0; i < levelcontent.Count; i++)
+        {        
+            XmlNode get = levelcontent[i];
+            
+            if (get.InnerText == "Amazon")
+            {           
+                i++;
+                get = levelcontent[i];
+                XmlNodeList amazon = get.ChildNodes;
+                AdConstants.amazonAppID = amazon[1].InnerText;
+            }            
+
+            else if (get.InnerText == "Chartboost")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList chartboost = get.ChildNodes;
+                AdConstants.chartbhoostAppID = chartboost[1].InnerText;
+                AdConstants.chartbhoostAppSignature = chartboost[3].InnerText;
+                
+            }
+            
+            else if (get.InnerText == "ChartbhoostVideoAd")
+            {
+                i++;          
+            }
+
+            else if (get.InnerText == "Flurry")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList flurry = get.ChildNodes;
+                AdConstants.flurryAppID = flurry[1].InnerText;
+                
+            }
+
+            else if (get.InnerText == "Admob")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList admob = get.ChildNodes;
+                AdConstants.admobBannerId = admob[1].InnerText;
+                AdConstants.admobIntersitialId = admob[3].InnerText;
+                
+            }
+
+            else if (get.InnerText == "PlayHaven")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList playhaven = get.ChildNodes;
+                AdConstants.playhavenAppID = playhaven[1].InnerText;
+                AdConstants.playhavenAppSecret = playhaven[3].InnerText;
+            }
+
+            else if (get.InnerText == "UnityAds")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList unityAds = get.ChildNodes;
+                AdConstants.unityAdsAppID = unityAds[1].InnerText;
+            }
+
+            else if (get.InnerText == "VungleAds")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList vangle = get.ChildNodes;
+                AdConstants.vungleAppID = vangle[1].InnerText;
+            }
+
+            else if (get.InnerText == "Tapjoy")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList tapjoy = get.ChildNodes;
+                AdConstants.tapjoyAppID = tapjoy[1].InnerText;
+                AdConstants.tapjoyAppSecret = tapjoy[3].InnerText;
+            }
+
+            else if (get.InnerText == "AdColony")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList adcolony = get.ChildNodes;
+                AdConstants.adColonyAppID = adcolony[1].InnerText;
+                AdConstants.adColonyZone1 = adcolony[3].InnerText;
+                AdConstants.adColonyZone2 = adcolony[5].InnerText;
+            }
+
+            else if (get.InnerText == "Extras")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList extras = get.ChildNodes;
+                GameConstants.googleAnalyticsKey = extras[1].InnerText;
+                AdConstants.AdColonyAdOnStart = int.Parse(extras[3].InnerText);
+                GameConstants.getEmail = int.Parse(extras[5].InnerText);
+                GameConstants.signupGooglePlayServices = int.Parse(extras[7].InnerText);
+            }
+
+            else if (get.InnerText == "storeAppID")
+            {
+                i++;
+                get = levelcontent[i];
+                XmlNodeList storeAppID = get.ChildNodes;
+                AdConstants.storeAppID = storeAppID[0].InnerText;
+            }
+        }
+    }
+    // Update is called once per frame
+	void Update () 
+    {
+	
+	}
+}
