@@ -104,7 +104,7 @@ public class ControllerScript : MonoBehaviour {
 	
 	public static void displayLeaderBoard(string leaderboard_key)	
 	{	
-		
+		GooglePlayManager.instance.showLeaderBoardById(leaderboard_key);
 		return;
 	}
 	public static int totalNumberOfMatchesPlayed()	

@@ -30,6 +30,7 @@ public class GoogleDataSave : MonoBehaviour {
 				}
 	}
 	public static void displayLeaderBoard(string leaderboard_key){
+		GooglePlayManager.instance.showLeaderBoardById(leaderboard_key);
 
 	}
 	/// <summary>

@@ -32,6 +32,7 @@ public class IOS_StoreKitManagerScript : MonoBehaviour {
 	private static extern void _purchaseItem(string inApp_id);
 
 	public static void PurchaseItem(string itemID) {
+		_purchaseItem(itemID);
 	}
 
 	[DllImport ("__Internal")]

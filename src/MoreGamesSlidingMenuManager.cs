@@ -64,7 +64,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour
 
 	public void rateusButtonClicked ()
 	{
-		ControllerScript.hasUserRatedApp ();
+		ControllerScript.userHasRatedApp ();
 		Application.OpenURL (GameConstants.ratepopubUrl);
 	}
 
@@ -130,11 +130,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour
 		iTween.ScaleFrom (rateUsButton, iTween.Hash ("x", 0, "y", 0, "z", 0, "Time", 0.6f, "isLocal", true, "ignoretimescale", true));
 	}
 
-	/// <summary>
-	/// Unity only calls OnDestroy with a capital O, so this lowercase method is not invoked by the
-	/// engine.
-	/// </summary>
-	void onDestroy ()
+	void OnDestroy ()
 	{
 		if (Application.loadedLevelName.Equals ("Football_Match"))
 			joystick.SetActive (true);

@@ -5,10 +5,12 @@ public class OpenUrlOnButtonClick : MonoBehaviour {
 	public string appleId;
 	public string androidURL;
 	
-	/// <summary>
-	/// The click handler is empty, so the stored ids are never used here.
-	/// </summary>
 	void OnClick () {
+		#if UNITY_ANDROID
+		Application.OpenURL(androidURL);
+		#elif UNITY_IPHONE
+		Application.OpenURL("https://itunes.apple.com/app/id" + appleId);
+		#endif
 		}
 	
 	

@@ -144,6 +144,7 @@ public class SelectionMenuListener : MainMenuListener {
 	}
 	
 	public void OpenRemoveAdsDialog() {
+		Instantiate(Resources.Load("SubMenus/RemoveAdsDialog"));
 	}
 	
 	public void OpenRateUsDialog() {

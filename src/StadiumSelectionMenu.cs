@@ -7,8 +7,8 @@ public class StadiumSelectionMenu : MonoBehaviour
 {
 
 	/// <summary>
-	/// Set only for stadium 2; false makes the confirm handler unlock stadium 3, so it must be
-	/// cleared before the stadium 3 dialog, which Start does.
+	/// Set only for stadium 2; false makes the confirm handler unlock stadium 3, so it is cleared
+	/// when the stadium 3 dialog opens.
 	/// </summary>
 	private bool isStadium2Unlock;
 	public GameObject nextButtonGameObject;
@@ -82,6 +82,7 @@ public class StadiumSelectionMenu : MonoBehaviour
 			stadiumNameLabel.text = "WOODEN FLOOR";
 			nextButtonClicekd ();
 		} else if ((GameConstants.coinsToUnlockStadium3) <= GameConstants.getCoins ()) {	
+			isStadium2Unlock = false;
 			AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;
 
@@ -142,8 +143,9 @@ public class StadiumSelectionMenu : MonoBehaviour
 
 	void AlertDialogCancelButtonClicked ()
 	{
-		// Cancelling the unlock closes the whole stadium menu without opening another.
-		Destroy (transform.root.gameObject);
+		// Cancelling the unlock keeps this menu open; the handlers come off until the next unlock asks.
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+		AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
 	}
 
 	//bounce up-down next button

@@ -172,7 +172,7 @@ public class StoreMenuListener : MonoBehaviour {
 		}
 	}
 
-	private void Destroy() {
+	private void OnDestroy() {
 		IOS_StoreKitManagerScript.itemRestoreSuccessfullEvent -= restoreSuccessfull;
 		IOS_StoreKitManagerScript.itemPurchaseCompleteEvent -= inappPurcahseComplete;
 		GameBillingManager.itemPurchaseCompleteEvent -= inappPurcahseComplete;

@@ -67,8 +67,7 @@ private bool isKnockoutAlertDialog;
 	public void ResetKnockout ()
 	{
 		isKnockoutAlertDialog = true;
-		// Handlers are added on every call and this class never removes them, so repeated resets
-		// stack up extra subscriptions.
+		// Handlers are added on every call; OnDestroy takes them off again.
 		AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 		AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;
 
@@ -106,11 +105,11 @@ private bool isKnockoutAlertDialog;
 		if (musicStatus.gameObject.GetComponent<UISprite> ().spriteName == "BtnOn") {
 			musicStatus.gameObject.GetComponent<UISprite> ().spriteName = "BtnOff";		
 			ControllerScript.toggleSoundOnOff (false);
-			GoogleAnalytics.instance.LogScreen ("MUSIC_OFF");
+			GoogleUIAnalytics.instance.LogScreen ("MUSIC_OFF");
 		} else {
 			musicStatus.gameObject.GetComponent<UISprite> ().spriteName = "BtnOn";
 			ControllerScript.toggleSoundOnOff (true);
-			GoogleAnalytics.instance.LogScreen ("MUSIC_ON");
+			GoogleUIAnalytics.instance.LogScreen ("MUSIC_ON");
 		}
 	}
 
@@ -120,11 +119,11 @@ private bool isKnockoutAlertDialog;
 			shareStatus.gameObject.GetComponent<UISprite> ().spriteName = "BtnOff";		
 			// Sharing is passed as 0 or 1, while sound takes a bool.
 			ControllerScript.toggleFacebookSharingOnOff (0);
-			GoogleAnalytics.instance.LogScreen ("FACEBOOK_SHARING_OFF");
+			GoogleUIAnalytics.instance.LogScreen ("FACEBOOK_SHARING_OFF");
 		} else {
 			shareStatus.gameObject.GetComponent<UISprite> ().spriteName = "BtnOn";
 			ControllerScript.toggleFacebookSharingOnOff (1);
-			GoogleAnalytics.instance.LogScreen ("FACEBOOK_SHARING_ON");
+			GoogleUIAnalytics.instance.LogScreen ("FACEBOOK_SHARING_ON");
 		}
 	}
 
@@ -149,7 +148,7 @@ private bool isKnockoutAlertDialog;
 			Singletone<GooglePlayManager>.instance.showLeaderBoard (GameConstants.leaderBoardKey);
 		}
 		
-		GoogleAnalytics.instance.LogScreen ("LEADERBOARD_CLICKED");
+		GoogleUIAnalytics.instance.LogScreen ("LEADERBOARD_CLICKED");
 	}
 
 	/**
@@ -165,18 +164,18 @@ private bool isKnockoutAlertDialog;
 			Debug.Log ("else-->>>");
 			GameConstants.tournamentQuitAndResetStaticVariables ();
 		}
-		// Cancel does the same reset as confirm, so both paths clear the chosen mode's progress.
 		MenuManager.state = MenuManager.MenuState.SETTING_MENU;
 	}
 
 	private void AlertDialogCancelButtonClicked ()
 	{
-		if (isKnockoutAlertDialog) {
-			GameConstants.KnockoutQuitAndResetStaticVariables ();
-		} else {
-			GameConstants.tournamentQuitAndResetStaticVariables ();
-		}
 		MenuManager.state = MenuManager.MenuState.SETTING_MENU;
+	}
+
+	void OnDestroy ()
+	{
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+		AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
 	}
 
 	public void ChangeTeam ()

@@ -25,7 +25,7 @@ public class TeamSelectionMenuListener : MainMenuListener
 		arrayOfTeamLogo = ControllerScript.getArrayOfTeams ();
 
 		//to set a default team if no previous selected team is found
-		if (GameConstants.mySelectedTeam == null) {
+		if (GameConstants.mySelectedTeam == string.Empty) {
 			GameConstants.mySelectedTeam = arrayOfTeamLogo [0];
 		}
 
@@ -35,9 +35,9 @@ public class TeamSelectionMenuListener : MainMenuListener
 	void OnClick ()
 	{
 		if (gameObject.name.Equals ("DownArrow_1")) {
-			TeamSelectionManager.instance.selectNextTeam (1);
+			downArrowClicked ();
 		} else if (gameObject.name.Equals ("UpArrow_1")) {
-			TeamSelectionManager.instance.selectPreviousTeam (1);
+			upArrowClicked ();
 		}
 	}
 
@@ -126,7 +126,8 @@ public class TeamSelectionMenuListener : MainMenuListener
 
 	void AlertDialogCancelButtonClicked ()
 	{
-		// Cancel leaves the new team in memory but does not save it.
+		// Cancel puts the saved team back.
+		GameConstants.mySelectedTeam = prevSelectedTeam;
 		OpenSelectionMenu ();
 	}
 

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameModeManager : MonoBehaviour {
+	public enum GameMode { QUICK_MATCH, KNOCKOUT, TOURNAMENT, TRAINING }
+	public static GameMode mode;
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Sphere : MonoBehaviour {
+	public GameObject owner;
+	public bool pressiPhonePassButton;
+}
