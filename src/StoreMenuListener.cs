@@ -108,6 +108,8 @@ public class StoreMenuListener : MonoBehaviour {
 	
 	private void initiateInappPurcahse(string inAppKey){
 		Debug.Log ("inapp   2 ");
+			// A failed purchase raises no event, so its handler is still on: take it off before adding it again.
+			GameBillingManager.itemPurchaseCompleteEvent -= inappPurcahseComplete;
 			GameBillingManager.itemPurchaseCompleteEvent += inappPurcahseComplete;
 			GameBillingManager.purchase(inAppKey);
 		
