@@ -61,7 +61,8 @@ public class SelectionMenuListener : MainMenuListener {
 		}else if(GameConstants.coinsToUnlockKnockOut <= GameConstants.getCoins()){
 			isTournmaentGoingToUnlock=false;
 			// Static event. The handler stays attached until OnDestroy, even if the dialog is
-			// closed without confirming.
+			// closed without confirming, so it is taken off before it is added again.
+			AlertDialogManager.AlertDialogConfirmButtonClicked-=AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked+=AlertDialogConfirmButtonClicked;
 			// The dialog reads these static fields when it is created, so they must be set before
 			// Instantiate.
@@ -112,6 +113,7 @@ public class SelectionMenuListener : MainMenuListener {
 			isTournmaentGoingToUnlock=true;
 
 
+			AlertDialogManager.AlertDialogConfirmButtonClicked-=AlertDialogConfirmButtonClicked;
 			AlertDialogManager.AlertDialogConfirmButtonClicked+=AlertDialogConfirmButtonClicked;
 			AlertDialogManager.descriptionText="Unlock TOURNAMENT MODE for "+GameConstants.coinsToUnlockTournament+" bucks";
 			AlertDialogManager.enableCloseButton=true;

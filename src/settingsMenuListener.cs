@@ -67,7 +67,9 @@ private bool isKnockoutAlertDialog;
 	public void ResetKnockout ()
 	{
 		isKnockoutAlertDialog = true;
-		// Handlers are added on every call; OnDestroy takes them off again.
+		// Taken off before they are added, so repeated resets add them once; OnDestroy takes them off.
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+		AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
 		AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 		AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;
 
@@ -85,6 +87,8 @@ private bool isKnockoutAlertDialog;
 	{
 		isKnockoutAlertDialog = false;
 		
+		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
+		AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
 		AlertDialogManager.AlertDialogConfirmButtonClicked += AlertDialogConfirmButtonClicked;
 		AlertDialogManager.AlertDialogCancelButtonClicked += AlertDialogCancelButtonClicked;
 		
