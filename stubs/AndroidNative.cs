@@ -7,9 +7,8 @@ public delegate void EventHandlerFunction();
 public delegate void DataEventHandlerFunction(CEvent e);
 
 public class CEvent {
-	public string name;
 	public object data;
-	public CEvent(string name, object data) { this.name = name; this.data = data; }
+	public CEvent(object data) { this.data = data; }
 }
 
 public class EventDispatcher : MonoBehaviour {
@@ -17,7 +16,6 @@ public class EventDispatcher : MonoBehaviour {
 
 	public void addEventListener(string name, EventHandlerFunction f) { add(name, f); }
 	public void addEventListener(string name, DataEventHandlerFunction f) { add(name, f); }
-	public void removeEventListener(string name, EventHandlerFunction f) { remove(name, f); }
 	public void removeEventListener(string name, DataEventHandlerFunction f) { remove(name, f); }
 
 	void add(string name, Delegate f) {
@@ -33,7 +31,7 @@ public class EventDispatcher : MonoBehaviour {
 		if (!listeners.ContainsKey(name)) return;
 		foreach (Delegate f in listeners[name].ToArray()) {
 			if (f is EventHandlerFunction) ((EventHandlerFunction)f)();
-			else ((DataEventHandlerFunction)f)(new CEvent(name, data));
+			else ((DataEventHandlerFunction)f)(new CEvent(data));
 		}
 	}
 }
@@ -114,7 +112,6 @@ public class GooglePlayConnection : Singletone<GooglePlayConnection> {
 }
 
 public class GPLeaderBoard {
-	public string id;
 	public int score;
 }
 
@@ -125,7 +122,7 @@ public class GooglePlayManager : Singletone<GooglePlayManager> {
 
 	public void submitScoreById(string board, int score) {
 		Debug.Log("Google Play Games: score " + score + " sent to " + board);
-		if (!boards.ContainsKey(board)) boards[board] = new GPLeaderBoard { id = board, score = score };
+		if (!boards.ContainsKey(board)) boards[board] = new GPLeaderBoard { score = score };
 		boards[board].score = Math.Max(boards[board].score, score);
 		dispatch("score_request_received");
 	}

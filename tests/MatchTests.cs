@@ -37,7 +37,7 @@ public class MatchTests : GameTest {
 			body.transform.parent = new GameObject(name).transform;
 			return body.transform.root.gameObject;
 		});
-		return Open<Transform>("SubMenus/" + name).GetComponentInChildren<ShopDialogListener>();
+		return Open<Transform>("SubMenus/" + name).gameObject.GetComponentInChildren<ShopDialogListener>();
 	}
 
 	static MoreGamesSlidingMenuManager MoreGames(){

@@ -47,11 +47,9 @@ namespace UnityEngine
 		public static GameObject Prefab(string path, Func<GameObject> build)
 		{
 			buildingAsset = true;
-			try { GameObject go = build(); Register(path, go); return go; }
+			try { GameObject go = build(); assets[path] = go; return go; }
 			finally { buildingAsset = false; }
 		}
-
-		public static void Register(string path, Object asset) { assets[path] = asset; }
 
 		public static void Scene(string name, Action build = null) { scenes[name] = build; sceneNames[name] = name; }
 

@@ -119,7 +119,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Values.ints[key] = value; }
 		public static string GetString(string key, string defaultValue = "") { string v; return Values.strings.TryGetValue(key, out v) ? v : defaultValue; }
 		public static void SetString(string key, string value) { Values.strings[key] = value; }
-		public static bool HasKey(string key) { return Values.ints.ContainsKey(key) || Values.strings.ContainsKey(key); }
 		public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Values)); }
 	}
 
