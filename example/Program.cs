@@ -8,7 +8,7 @@ using UnityEngine;
 public static class Program {
 	public static void Main(string[] args){
 		EngineHost.Scene("Boot", () => BuildBootScene(args.Length > 0 ? args[0] : null));
-		EngineHost.Scene("MainMenuScene");
+		EngineHost.Scene("MainMenuScene", () => new GameObject("MenuManager").AddComponent<MenuManager>());
 		EngineHost.Scene("Football_Match");
 		EngineHost.Prefab("AdsManager/adsManager", () => {
 			GameObject adsManager = new GameObject("adsManager");

@@ -5,6 +5,15 @@ public class MenuManager : MonoBehaviour {
 	public static MenuState state;
 	public static MenuState previousState;
 
+	// MainMenuScene holds this script: it opens the menu of the state set before the scene was loaded.
+	void Start(){
+		if (state == MenuState.MAIN_MENU) {
+			Instantiate(Resources.Load("Menus/MainMenu"));
+		} else if (state == MenuState.TOURNAMENT_MENU) {
+			Instantiate(Resources.Load("Menus/TournamentLevelsMenu"));
+		}
+	}
+
 	public static void setVisibleAnimated(GameObject menuItems){
 		iTween.ScaleFrom(menuItems,iTween.Hash("x",0,"y",0,"z",0,"Time",0.6f,"ignoretimescale",true));
 	}

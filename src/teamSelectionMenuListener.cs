@@ -10,7 +10,8 @@ public class TeamSelectionMenuListener : MainMenuListener
 	public UISprite team1Logo;
 
 	//arry of team logos
-	private int indexOfTeam1;
+	// One position for the open menu, whichever arrow object the click reaches.
+	private static int indexOfTeam1;
 	private string[] arrayOfTeamLogo;
 
 	private string prevSelectedTeam;
@@ -143,6 +144,7 @@ public class TeamSelectionMenuListener : MainMenuListener
 	void OnDestroy ()
 	{
 				Debug.Log ("Removed From Listener");
+				indexOfTeam1 = 0;
 				AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 				AlertDialogManager.AlertDialogCancelButtonClicked -= AlertDialogCancelButtonClicked;
 	}

@@ -143,8 +143,8 @@ public class MenuTests : GameTest {
 	public void TeamMenuBrowsesSavesTheFirstPickAndGoesBackByPreviousState(){
 		TeamSelectionMenuListener menu = TeamMenu();
 		Assert.Equal("PAK", menu.team1Logo.spriteName);
-		string[] arrows = { "DownArrow_1", "BRA", "UpArrow_1", "VIE" };
-		for (int i = 0; i < 4; i += 2) {
+		string[] arrows = { "DownArrow_1", "BRA", "DownArrow_1", "CAN", "UpArrow_1", "BRA" };
+		for (int i = 0; i < 6; i += 2) {
 			GameObject arrow = new GameObject(arrows[i]);
 			arrow.AddComponent<TeamSelectionMenuListener>().team1Logo = menu.team1Logo;
 			Frames();
@@ -310,6 +310,7 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void TournamentMatchEndPaysShowsTheScoreAndOffersNextRestartQuit(){
+		EngineHost.Scene("MainMenuScene", () => new GameObject("MenuManager").AddComponent<MenuManager>());
 		TournamentMatchEndMenuManager menu = MatchEnd(3, "BRA");
 		Assert.Equal("1 - 0", menu.goalsLabel.text);
 		Assert.Equal("GER", menu.team2Sprite.spriteName);
@@ -322,13 +323,16 @@ public class MenuTests : GameTest {
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(S.TOURNAMENT_MENU, MenuManager.state);
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Frames();
+		Shown("TournamentLevelsMenu", "MainMenu");
 		menu.restartButtonClicked();
 		Frames();
 		Assert.Equal("Football_Match", Application.loadedLevelName);
 		menu.QuitMatchButtonClicked();
-		Frames();
+		Frames(2);
 		Assert.Equal(S.MAIN_MENU, MenuManager.state);
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+		Shown("MainMenu", "TournamentLevelsMenu");
 	}
 
 	[Fact]

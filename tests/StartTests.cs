@@ -26,6 +26,7 @@ public class StartTests : GameTest {
 		Assert.NotNull(GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>());
 		Assert.True(GameBillingManager.isInited);
 		Assert.Contains("Player Authed", log.ToString());
+		Assert.NotNull(EngineHost.Find("MainMenu(Clone)"));
 	}
 
 	[Fact]
