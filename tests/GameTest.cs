@@ -35,7 +35,7 @@ public abstract class GameTest {
 			start.Key.SetValue(null, copy == null || start.Value is string ? start.Value : copy.Clone());
 		}
 		Console.SetOut(log);
-		EngineHost.Scene("MainMenuScene");
+		EngineHost.Scene("MainMenuScene", () => new GameObject("MenuManager").AddComponent<MenuManager>());
 		EngineHost.Scene("Football_Match");
 		Prefab<AlertDialogManager>("SubMenus/AlertDialog");
 		Prefab<CoinsAlertMenuListener>("SubMenus/CoinsAlertDialog");

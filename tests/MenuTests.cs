@@ -310,7 +310,6 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void TournamentMatchEndPaysShowsTheScoreAndOffersNextRestartQuit(){
-		EngineHost.Scene("MainMenuScene", () => new GameObject("MenuManager").AddComponent<MenuManager>());
 		TournamentMatchEndMenuManager menu = MatchEnd(3, "BRA");
 		Assert.Equal("1 - 0", menu.goalsLabel.text);
 		Assert.Equal("GER", menu.team2Sprite.spriteName);
