@@ -53,7 +53,7 @@ public class ControllerScript : MonoBehaviour {
 	public static void toggleSoundOnOff(bool shouldSoundEnabled){
 		if (shouldSoundEnabled) {
 			PlayerPrefs.SetInt("soundEnabled", 1);
-			if(Application.loadedLevelName == "Football_Match"){
+			if(Application.loadedLevelName.Equals("Football_Match", System.StringComparison.OrdinalIgnoreCase)){
 				SoundEffectManager.instance.playCrowdSound();
 			}else{
 				MenuMusicController.instance.play();
@@ -61,7 +61,7 @@ public class ControllerScript : MonoBehaviour {
 		} else {
 			PlayerPrefs.SetInt("soundEnabled", 0);
 			MenuMusicController.instance.stop();
-			if(Application.loadedLevelName == "Football_Match"){
+			if(Application.loadedLevelName.Equals("Football_Match", System.StringComparison.OrdinalIgnoreCase)){
 				SoundEffectManager.instance.stopCrowdSound();
 			}else{
 				MenuMusicController.instance.stop();
@@ -96,7 +96,7 @@ public class ControllerScript : MonoBehaviour {
 	{
 
 		if(GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED) {
-			Singletone<GooglePlayManager>.instance.submitScore(GameConstants.leaderBoardKey, score);
+			Singletone<GooglePlayManager>.instance.submitScore(leaderboard_key, score);
 		}
 		
 		return;

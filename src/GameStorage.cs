@@ -46,14 +46,16 @@ public class GameStorage : MonoBehaviour {
 			BinaryFormatter bf = new BinaryFormatter();
 
 			FileStream file = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
-			GameConstants.tournamentPlayingTeams = (ArrayList)bf.Deserialize(file);
+			try {
+				GameConstants.tournamentPlayingTeams = (ArrayList)bf.Deserialize(file);
 
-			for(int i = 0 ; i < GameConstants.tournamentPlayingTeams.Count ; ++ i)
-			{
-				tournamentTeam t = (tournamentTeam)GameConstants.tournamentPlayingTeams[i];
+				for(int i = 0 ; i < GameConstants.tournamentPlayingTeams.Count ; ++ i)
+				{
+					tournamentTeam t = (tournamentTeam)GameConstants.tournamentPlayingTeams[i];
+				}
+			} finally {
+				file.Close();
 			}
-
-			file.Close();
 			
 		}
 		

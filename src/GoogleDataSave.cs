@@ -26,7 +26,7 @@ public class GoogleDataSave : MonoBehaviour {
 
 		// The score is sent only while connected. Otherwise it is dropped, not queued.
 		if (GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED) {
-						GooglePlayManager.instance.submitScore (GameConstants.leaderBoardKey, score);
+						GooglePlayManager.instance.submitScore (leaderboard_key, score);
 				}
 	}
 	public static void displayLeaderBoard(string leaderboard_key){
@@ -47,6 +47,7 @@ public class GoogleDataSave : MonoBehaviour {
 		{
 			AndroidJavaObject apps = packages.Call<AndroidJavaObject>("get", i);
 			string packageNew = (string) apps.Get<string>("packageName");
+			apps.Dispose();
 			if(packageNew.CompareTo(package)==0){
 				return true;
 			}

@@ -28,6 +28,10 @@ public class GooglePlayServicesManager : MonoBehaviour {
 	public void intializeGooglePlayServices(string task){
 
 
+		// Taken off before they are added, so each call leaves them on once.
+		GooglePlayConnection.instance.removeEventListener("player_connected", OnAuth);
+		GooglePlayConnection.instance.removeEventListener("player_disconnected", OnAuthFailed);
+		GooglePlayManager.instance.removeEventListener ("score_request_received", OnScoreListLoaded);
 		GooglePlayConnection.instance.addEventListener("player_connected", OnAuth);
 		GooglePlayConnection.instance.addEventListener("player_disconnected", OnAuthFailed);
 		GooglePlayManager.instance.addEventListener ("score_request_received", OnScoreListLoaded);

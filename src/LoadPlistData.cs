@@ -36,9 +36,10 @@ public class LoadPlistData : MonoBehaviour
 
         if(isServerFileAvailable)
         {
-            levelsXMLDoc.LoadXml(text);                
+            try { levelsXMLDoc.LoadXml(text); }
+            catch (XmlException) { isServerFileAvailable = false; }
         }
-        else
+        if(!isServerFileAvailable)
         {        
             #if UNITY_ANDROID
             levelsXMLDoc.LoadXml(androidXmlDataFile.text);  
@@ -83,7 +84,11 @@ public class LoadPlistData : MonoBehaviour
 
     public void GetLevel() 
     {            
+        #if UNITY_IPHONE
+        WWW www = new WWW(iosLinkXML);
+        #else
         WWW www = new WWW(androidLinkXML); 
+        #endif
         StartCoroutine(WaitForRequest(www));
     }
 
@@ -369,7 +374,7 @@ public class LoadPlistData : MonoBehaviour
             else if (get.InnerText == "adsOnVersion")
             {
                 i++;
-                AdConstants.adVersion = float.Parse(levelcontent[i].InnerText);
+                AdConstants.adVersion = float.Parse(levelcontent[i].InnerText, System.Globalization.CultureInfo.InvariantCulture);
             }
 
         }

@@ -29,7 +29,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour
 	{
 		Debug.Log ("--->>> " + Application.loadedLevelName);
 		//getting reference of mobile joystick
-		if (Application.loadedLevelName.Equals ("Football_Match")) {
+		if (Application.loadedLevelName.Equals ("Football_Match", System.StringComparison.OrdinalIgnoreCase)) {
 			// The joystick is looked up only in the match scene, so every later use is guarded by
 			// the same scene-name check.
 			joystick = GameObject.FindGameObjectWithTag ("MobileJoystick");
@@ -91,7 +91,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour
 		// silently breaks the reveal.
 		iTween.MoveTo (slidingBackground, iTween.Hash ("x", 28.18f, "y", 0, "z", 0, "Time", timeToReachSlidingMenu, "isLocal", true, "EaseType", "easeOutBounce", "oncomplete", "displayOtherButtons", "oncompletetarget", gameObject, "ignoretimescale", true));
 
-		if (Application.loadedLevelName.Equals ("Football_Match"))
+		if (Application.loadedLevelName.Equals ("Football_Match", System.StringComparison.OrdinalIgnoreCase))
 			joystick.SetActive (false);
 	}
 
@@ -117,7 +117,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour
 
 		iTween.MoveTo (slidingBackground, iTween.Hash ("x", -334.9f, "y", 0, "z", 0, "Time", timeToReachSlidingMenu, "isLocal", true, "EaseType", "easeOutBounce", "ignoretimescale", true));
 
-		if (Application.loadedLevelName.Equals ("Football_Match"))
+		if (Application.loadedLevelName.Equals ("Football_Match", System.StringComparison.OrdinalIgnoreCase))
 			joystick.SetActive (true);
 	}
 
@@ -132,7 +132,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour
 
 	void OnDestroy ()
 	{
-		if (Application.loadedLevelName.Equals ("Football_Match"))
+		if (Application.loadedLevelName.Equals ("Football_Match", System.StringComparison.OrdinalIgnoreCase))
 			joystick.SetActive (true);
 	}
 

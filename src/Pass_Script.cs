@@ -19,6 +19,7 @@ public class Pass_Script : MonoBehaviour
 						if (touch.phase == TouchPhase.Ended && this.GetComponent<GUITexture>().HitTest(touch.position)) {
 								
 								sphere.GetComponent<Sphere>().pressiPhonePassButton=true;
+								break;
 						} else{
 								sphere.GetComponent<Sphere>().pressiPhonePassButton=false;
 								

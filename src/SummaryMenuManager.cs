@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// Shown at half time and at full time; which one is decided from game time and drives the title,
@@ -35,9 +36,9 @@ public class SummaryMenuManager : MonoBehaviour
 		updateData ();
 		iTween.ScaleFrom (background, iTween.Hash ("x", 0, "y", 0, "z", 0, "Time", 1, "ignoretimescale", true));
 
-		Invoke ("showContent", 2);
+		StartCoroutine (showContentAfter (2));
 		// Content stays hidden until showContent runs two seconds later, while the background
-		// scales in.
+		// scales in; both count real time, as the game may be paused.
 		content.SetActive (false);
 
 		// Below 70 counts as half time; 70 or more counts as the end of the match.
@@ -83,6 +84,15 @@ public class SummaryMenuManager : MonoBehaviour
 		
 		attacks_team1.text = "" + GameStatsScript.ownTeamAttacks;
 		attacks_team2.text = "" + GameStatsScript.otherTeamAttacks;
+	}
+
+	IEnumerator showContentAfter (float seconds)
+	{
+		float showAt = Time.realtimeSinceStartup + seconds;
+		while (Time.realtimeSinceStartup < showAt) {
+			yield return null;
+		}
+		showContent ();
 	}
 
 	void showContent ()

@@ -16,9 +16,15 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 		
 		
 		private bool isPlayerWonMatch = false;
+		// The table as it stood before this result, for a restart to put back.
+		private ArrayList teamsBeforeMatch;
 		
 		void Start ()
 	{
+				teamsBeforeMatch = new ArrayList ();
+				foreach (tournamentTeam t in GameConstants.tournamentPlayingTeams) {
+						teamsBeforeMatch.Add (new tournamentTeam (t.name, t.pointss, t.matchNumber, t.playing, t.win, t.lose, t.draw, t.alreadyPlayedWithHost));
+				}
 				// Decides the coin reward; a draw is checked before the win flag and takes
 				// priority.
 				if (ControllerScript.winningTeam.Equals (GameConstants.mySelectedTeam)) {
@@ -226,6 +232,10 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 		
 		public void restartButtonClicked(){
 				Time.timeScale=1;
+				// The replay counts this fixture again, so the result counted in Start is taken back.
+				GameConstants.tournamentPlayingTeams = teamsBeforeMatch;
+				GameConstants.tournamentMatchNumber--;
+				GameConstants.SavetournamentStaticVariablesValue();
 				ControllerScript.LoadGamePlayScene();
 		}
 		

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-public class AndroidJavaObject {
+public class AndroidJavaObject : IDisposable {
 	public static List<string> installedPackages;
 	static AndroidJavaObject() {
 		EngineHost.Resetting += fromSetting;
@@ -29,6 +29,7 @@ public class AndroidJavaObject {
 
 	public T GetStatic<T>(string field) { return (T)(object)new AndroidJavaObject(field); }
 	public T Get<T>(string field) { return (T)value; }
+	public void Dispose() { value = null; }
 }
 
 public class AndroidJavaClass : AndroidJavaObject {

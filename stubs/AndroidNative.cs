@@ -16,6 +16,7 @@ public class EventDispatcher : MonoBehaviour {
 
 	public void addEventListener(string name, EventHandlerFunction f) { add(name, f); }
 	public void addEventListener(string name, DataEventHandlerFunction f) { add(name, f); }
+	public void removeEventListener(string name, EventHandlerFunction f) { remove(name, f); }
 	public void removeEventListener(string name, DataEventHandlerFunction f) { remove(name, f); }
 
 	void add(string name, Delegate f) {

@@ -305,7 +305,7 @@ public class MatchTests : GameTest {
 		button.AddComponent<GUITexture>().pixelInset = new Rect(0, 0, 100, 50);
 		Sphere ball = new GameObject("Sphere").AddComponent<Sphere>();
 		button.AddComponent<Pass_Script>().sphere = ball.gameObject;
-		EngineHost.Touches = new[] { new Touch { position = new Vector2(10, 10), phase = TouchPhase.Ended } };
+		EngineHost.Touches = new[] { new Touch { position = new Vector2(10, 10), phase = TouchPhase.Ended }, new Touch { position = new Vector2(200, 10) } };
 		Frames();
 		Assert.True(ball.pressiPhonePassButton);
 		EngineHost.Touches[0].position = new Vector2(200, 10);

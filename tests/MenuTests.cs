@@ -327,6 +327,9 @@ public class MenuTests : GameTest {
 		menu.restartButtonClicked();
 		Frames();
 		Assert.Equal("Football_Match", Application.loadedLevelName);
+		GameConstants.LoadtournamentStaticVariablesValue();
+		Assert.Equal(3, GameConstants.tournamentMatchNumber);
+		Assert.Equal(0, League().Sum(t => t.pointss));
 		menu.QuitMatchButtonClicked();
 		Frames(2);
 		Assert.Equal(S.MAIN_MENU, MenuManager.state);
@@ -346,6 +349,7 @@ public class MenuTests : GameTest {
 		InGameState_Script game = Tagged<Camera>("MainCamera").gameObject.AddComponent<InGameState_Script>();
 		game.state = InGameState_Script.InGameState.BREAK_TIME;
 		GameObject joystick = Tagged<UISprite>("MobileJoystick").gameObject;
+		Time.timeScale = 0;
 		SummaryMenuManager menu = Summary(30);
 		Assert.Equal("HALF TIME", menu.title.text);
 		Assert.Equal("2", menu.goals_team1.text);

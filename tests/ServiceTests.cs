@@ -124,8 +124,8 @@ public class ServiceTests : GameTest {
 		Restart();
 		Assert.True(ControllerScript.hasUserRatedApp());
 		GooglePlayConnection.instance.connect();
-		GoogleDataSave.submitScoreToLeaderBoard(7, "ignored");
-		ControllerScript.submitScoreToLeaderBoard(9, "ignored");
+		GoogleDataSave.submitScoreToLeaderBoard(7, "top_scores");
+		ControllerScript.submitScoreToLeaderBoard(9, "top_scores");
 		GoogleDataSave.displayLeaderBoard("top_scores");
 		Assert.Contains("score 7 sent to top_scores", log.ToString());
 		Assert.Contains("score 9 sent to top_scores", log.ToString());
@@ -202,10 +202,18 @@ public class ServiceTests : GameTest {
 		Assert.False(ControllerScript.isStadiumUnlock("stadium2"));
 		ControllerScript.team2 = "BRA";
 		Assert.StartsWith("WOW.. I just beat BRA in ", ControllerScript.getSocialSharingMessage());
+		EngineHost.Scene("Football_match");
 		ControllerScript.LoadGamePlayScene();
 		Assert.True(IsOpen("LoadingMenu(Clone)"));
 		Frames();
-		Assert.Equal("Football_Match", Application.loadedLevelName);
+		Assert.Equal("Football_match", Application.loadedLevelName);
+		AudioSource crowd = new GameObject().AddComponent<AudioSource>();
+		crowd.gameObject.AddComponent<SoundEffectManager>();
+		ControllerScript.toggleSoundOnOff(true);
+		Assert.True(crowd.isPlaying);
+		Assert.False(music.GetComponent<AudioSource>().isPlaying);
+		ControllerScript.toggleSoundOnOff(false);
+		Assert.False(crowd.isPlaying);
 	}
 
 	[Fact]

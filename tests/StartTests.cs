@@ -29,10 +29,10 @@ public class StartTests : GameTest {
 		Assert.NotNull(EngineHost.Find("MainMenu(Clone)"));
 	}
 
-	[Fact]
-	public void ServerConfigIsFetchedThroughWWW(){
+	// Boots with the config from a server that answers once with this body.
+	static void BootFromServer(string body){
 		string url = FreeUrl();
-		byte[] config = Encoding.UTF8.GetBytes(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "AndroidConfig.plist")).Replace("1000001", "2000002"));
+		byte[] config = Encoding.UTF8.GetBytes(body);
 		using (HttpListener server = new HttpListener()) {
 			server.Prefixes.Add(url);
 			server.Start();
@@ -42,6 +42,11 @@ public class StartTests : GameTest {
 			});
 			Program.Main(new[] { url + "config.plist" });
 		}
+	}
+
+	[Fact]
+	public void ServerConfigIsFetchedThroughWWW(){
+		BootFromServer(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "AndroidConfig.plist")).Replace("1000001", "2000002"));
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 		Assert.Equal("2000002", AdConstants.unityAdsAppID);
 		Assert.DoesNotContain("local file open", log.ToString());
@@ -51,6 +56,13 @@ public class StartTests : GameTest {
 	public void UnreachableConfigServerFallsBackToTheShippedFile(){
 		Program.Main(new[] { FreeUrl() + "config.plist" });
 		Assert.Contains("WWW Error", log.ToString());
+		Assert.Equal("1000001", AdConstants.unityAdsAppID);
+		Assert.Equal("MainMenuScene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void MalformedServerConfigFallsBackToTheShippedFile(){
+		BootFromServer("<html><body>Service Unavailable");
 		Assert.Equal("1000001", AdConstants.unityAdsAppID);
 		Assert.Equal("MainMenuScene", Application.loadedLevelName);
 	}

@@ -35,7 +35,7 @@ namespace UnityEngine
 			Touches = new Touch[0];
 			pressedLabel = pendingLevel = LastOpenedUrl = dataPath = null;
 			levelName = string.Empty;
-			Time.timeScale = 1; Time.time = Time.deltaTime = 0;
+			Time.timeScale = 1; Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0;
 			GUI.matrix = default(Matrix4x4);
 			PlayerPrefs.values = null;
 			if (Resetting != null) Resetting();
@@ -64,6 +64,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = deltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
+			Time.realtimeSinceStartup += deltaTime;
 			foreach (MonoBehaviour b in Behaviours<MonoBehaviour>().Where(b => !b.started).ToList())
 				if (b && !b.started) { b.started = true; Call(b, "Start"); }
 			foreach (string message in new[] { "Update", "LateUpdate", "OnGUI" })

@@ -43,7 +43,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float timeScale = 1, deltaTime, time;
+		public static float timeScale = 1, deltaTime, time, realtimeSinceStartup;
 	}
 
 	public static class Debug
