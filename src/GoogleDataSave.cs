@@ -46,7 +46,7 @@ public class GoogleDataSave : MonoBehaviour {
 		for (int i = 0; i < count; i++)
 		{
 			AndroidJavaObject apps = packages.Call<AndroidJavaObject>("get", i);
-			string packageNew = (string) apps.Get<string>("packageName");
+			string packageNew = apps.Get<string>("packageName");
 			apps.Dispose();
 			if(packageNew.CompareTo(package)==0){
 				return true;

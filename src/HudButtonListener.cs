@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
@@ -141,11 +140,11 @@ public class HudButtonListener : MonoBehaviour
 			if (StoreItemsManagerScript.isUnlimitedEnergyUnlocked())
 			{
 				goldenShoeButton.spriteName = "goldenShoePressed";
-				((UIButton)goldenShoeButton.gameObject.GetComponent(typeof(UIButton))).normalSprite = "goldenShoePressed";
-				((UIButton)goldenShoeButton.gameObject.GetComponent(typeof(UIButton))).pressedSprite = "goldenShoePressed";
+				goldenShoeButton.gameObject.GetComponent<UIButton>().normalSprite = "goldenShoePressed";
+				goldenShoeButton.gameObject.GetComponent<UIButton>().pressedSprite = "goldenShoePressed";
 				sprintButton.spriteName = "goldenButton";
-				((UIButton)sprintButton.gameObject.GetComponent(typeof(UIButton))).normalSprite = "goldenButton";
-				((UIButton)sprintButton.gameObject.GetComponent(typeof(UIButton))).pressedSprite = "goldenButton";
+				sprintButton.gameObject.GetComponent<UIButton>().normalSprite = "goldenButton";
+				sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = "goldenButton";
 				ControllerScript.playerGoldenShoeEnabled = true;
 			}
 			else
@@ -156,11 +155,11 @@ public class HudButtonListener : MonoBehaviour
 		else
 		{
 			goldenShoeButton.spriteName = "goldenShoeNormal";
-			((UIButton)goldenShoeButton.gameObject.GetComponent(typeof(UIButton))).normalSprite = "goldenShoeNormal";
-			((UIButton)goldenShoeButton.gameObject.GetComponent(typeof(UIButton))).pressedSprite = "goldenShoeNormal";
+			goldenShoeButton.gameObject.GetComponent<UIButton>().normalSprite = "goldenShoeNormal";
+			goldenShoeButton.gameObject.GetComponent<UIButton>().pressedSprite = "goldenShoeNormal";
 			sprintButton.spriteName = "normalButton";
-			((UIButton)sprintButton.gameObject.GetComponent(typeof(UIButton))).normalSprite = "normalButton";
-			((UIButton)sprintButton.gameObject.GetComponent(typeof(UIButton))).pressedSprite = "normalButton";
+			sprintButton.gameObject.GetComponent<UIButton>().normalSprite = "normalButton";
+			sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = "normalButton";
 			ControllerScript.playerGoldenShoeEnabled = false;
 		}
 	}

@@ -117,10 +117,10 @@ public class LoadPlistData : MonoBehaviour
         if (values[0].InnerText == "OnBecomeActive")
         { 
             XmlNodeList bannerOnMainMenu = values[1].ChildNodes;
-            AdConstants.bOnBecomeActiveApplovin = bannerOnMainMenu[1].InnerText.ToString();
-            AdConstants.bOnBecomeActiveAdmob = bannerOnMainMenu[3].InnerText.ToString();
-            AdConstants.bOnBecomeActiveAmazon = bannerOnMainMenu[5].InnerText.ToString();
-             AdConstants.bOnBecomeActiveShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText.ToString());
+            AdConstants.bOnBecomeActiveApplovin = bannerOnMainMenu[1].InnerText;
+            AdConstants.bOnBecomeActiveAdmob = bannerOnMainMenu[3].InnerText;
+            AdConstants.bOnBecomeActiveAmazon = bannerOnMainMenu[5].InnerText;
+             AdConstants.bOnBecomeActiveShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
         }
 
         if (values[2].InnerText == "OnCharacterSelection")

@@ -6,7 +6,7 @@ public class ScoreHUD : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Needs an InGameState_Script in the scene. The label is rewritten every frame.
-		inGame = (InGameState_Script)GameObject.FindObjectOfType(typeof(InGameState_Script));
+		inGame = GameObject.FindObjectOfType<InGameState_Script>();
 	}
 	
 	// Update is called once per frame

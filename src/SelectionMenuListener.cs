@@ -194,7 +194,7 @@ public class SelectionMenuListener : MainMenuListener {
 			GameConstants.updateCoins(GameConstants.getCoins()-GameConstants.coinsToUnlockTournament);
 			// The achievement dialog appears only the first time the mode is unlocked.
 			if(!AchievementManager.IsAchievementUnlock (AchievementManager.AchievementNames.UNLOCKTOURNAMENT)){
-				GameObject obj=Instantiate(Resources.Load("SubMenus/AchievementDialog")) as GameObject;
+				Instantiate(Resources.Load("SubMenus/AchievementDialog"));
 				AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.UNLOCKTOURNAMENT);
 
 
@@ -211,7 +211,7 @@ public class SelectionMenuListener : MainMenuListener {
 			UnityEngine.Debug.Log("KnockOutIs Going to be unlocked");
 			GameConstants.updateCoins(GameConstants.getCoins()-GameConstants.coinsToUnlockKnockOut);
 			if(!AchievementManager.IsAchievementUnlock (AchievementManager.AchievementNames.UNLOCKKNOCKOUT)){
-				GameObject obj=Instantiate(Resources.Load("SubMenus/AchievementDialog")) as GameObject;
+				Instantiate(Resources.Load("SubMenus/AchievementDialog"));
 				AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.UNLOCKKNOCKOUT);
 			}
 			GameAnalyticsManager.SendCustomEvent ("Unlock:knockout");

@@ -373,7 +373,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 		private void YouWon ()
 		{
 				if(!AchievementManager.IsAchievementUnlock(AchievementManager.AchievementNames.WINTOURNAMENT)){
-						GameObject AdDialog=(GameObject)Instantiate(Resources.Load("SubMenus/AchievementDialog")) as GameObject;
+						Instantiate(Resources.Load("SubMenus/AchievementDialog"));
 						AchievementManager.UnlockAchievement(AchievementManager.AchievementNames.WINTOURNAMENT);
 				}
 
