@@ -116,11 +116,11 @@ public class LoadPlistData : MonoBehaviour
 
         if (values[0].InnerText == "OnBecomeActive")
         { 
-            XmlNodeList bannerOnMainMenu = values[1].ChildNodes;
-            AdConstants.bOnBecomeActiveApplovin = bannerOnMainMenu[1].InnerText;
-            AdConstants.bOnBecomeActiveAdmob = bannerOnMainMenu[3].InnerText;
-            AdConstants.bOnBecomeActiveAmazon = bannerOnMainMenu[5].InnerText;
-             AdConstants.bOnBecomeActiveShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+            XmlNodeList bannerOnBecomeActive = values[1].ChildNodes;
+            AdConstants.bOnBecomeActiveApplovin = bannerOnBecomeActive[1].InnerText;
+            AdConstants.bOnBecomeActiveAdmob = bannerOnBecomeActive[3].InnerText;
+            AdConstants.bOnBecomeActiveAmazon = bannerOnBecomeActive[5].InnerText;
+             AdConstants.bOnBecomeActiveShowAfterCount = float.Parse(bannerOnBecomeActive[7].InnerText);
         }
 
         if (values[2].InnerText == "OnCharacterSelection")
@@ -136,23 +136,23 @@ public class LoadPlistData : MonoBehaviour
         if (values[6].InnerText == "OnGameover")
         {          
 
-            XmlNodeList bannerOnMainMenu = values[7].ChildNodes;
-            AdConstants.bOnGameoverApplovin = bannerOnMainMenu[1].InnerText;
-            AdConstants.bOnGameoverAdmob = bannerOnMainMenu[3].InnerText;
-            AdConstants.bOnGameoverAmazon = bannerOnMainMenu[5].InnerText;
-            AdConstants.bOnGameoverShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+            XmlNodeList bannerOnGameover = values[7].ChildNodes;
+            AdConstants.bOnGameoverApplovin = bannerOnGameover[1].InnerText;
+            AdConstants.bOnGameoverAdmob = bannerOnGameover[3].InnerText;
+            AdConstants.bOnGameoverAmazon = bannerOnGameover[5].InnerText;
+            AdConstants.bOnGameoverShowAfterCount = float.Parse(bannerOnGameover[7].InnerText);
  
         }
 
         if (values[8].InnerText == "OnLevelsMenu")
         {
 
-            XmlNodeList bannerOnMainMenu = values[9].ChildNodes;
+            XmlNodeList bannerOnLevelsMenu = values[9].ChildNodes;
 
-            AdConstants.bOnLevelsMenuApplovin = bannerOnMainMenu[1].InnerText;
-            AdConstants.bOnLevelsMenuAdmob = bannerOnMainMenu[3].InnerText;
-            AdConstants.bOnLevelsMenuAmazon = bannerOnMainMenu[5].InnerText;
-             AdConstants.bOnLevelsMenuShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+            AdConstants.bOnLevelsMenuApplovin = bannerOnLevelsMenu[1].InnerText;
+            AdConstants.bOnLevelsMenuAdmob = bannerOnLevelsMenu[3].InnerText;
+            AdConstants.bOnLevelsMenuAmazon = bannerOnLevelsMenu[5].InnerText;
+             AdConstants.bOnLevelsMenuShowAfterCount = float.Parse(bannerOnLevelsMenu[7].InnerText);
  
         }
 
@@ -169,24 +169,24 @@ public class LoadPlistData : MonoBehaviour
         if (values[12].InnerText == "OnPauseMenu")
         {
 
-            XmlNodeList bannerOnMainMenu = values[13].ChildNodes;
+            XmlNodeList bannerOnPauseMenu = values[13].ChildNodes;
 
-            AdConstants.bOnPauseApplovin = bannerOnMainMenu[1].InnerText;
-            AdConstants.bOnPauseAdmob = bannerOnMainMenu[3].InnerText;
-            AdConstants.bOnPauseAmazon = bannerOnMainMenu[5].InnerText;
-              AdConstants.bOnPauseShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+            AdConstants.bOnPauseApplovin = bannerOnPauseMenu[1].InnerText;
+            AdConstants.bOnPauseAdmob = bannerOnPauseMenu[3].InnerText;
+            AdConstants.bOnPauseAmazon = bannerOnPauseMenu[5].InnerText;
+              AdConstants.bOnPauseShowAfterCount = float.Parse(bannerOnPauseMenu[7].InnerText);
         }  
         
 
         if (values[14].InnerText == "OnPlaying")
         {
 
-            XmlNodeList bannerOnMainMenu = values[15].ChildNodes;
+            XmlNodeList bannerOnPlaying = values[15].ChildNodes;
 
-            AdConstants.bOnPlayingApplovin = bannerOnMainMenu[1].InnerText;
-            AdConstants.bOnPlayingAdmob = bannerOnMainMenu[3].InnerText;
-            AdConstants.bOnPlayingAmazon = bannerOnMainMenu[5].InnerText;
-             AdConstants.bOnPlayingShowAfterCount = float.Parse(bannerOnMainMenu[7].InnerText);
+            AdConstants.bOnPlayingApplovin = bannerOnPlaying[1].InnerText;
+            AdConstants.bOnPlayingAdmob = bannerOnPlaying[3].InnerText;
+            AdConstants.bOnPlayingAmazon = bannerOnPlaying[5].InnerText;
+             AdConstants.bOnPlayingShowAfterCount = float.Parse(bannerOnPlaying[7].InnerText);
  
         }
          
@@ -198,18 +198,18 @@ public class LoadPlistData : MonoBehaviour
 
         if (values[0].InnerText == "OnBecomeActive")
         { 
-            XmlNodeList intrstitalOnMainMenu = values[1].ChildNodes;
+            XmlNodeList intrstitalOnBecomeActive = values[1].ChildNodes;
 
-            AdConstants.fOnBecomeActiveApplovin = intrstitalOnMainMenu[1].InnerText;
-            AdConstants.fOnBecomeActiveChartbhoost = intrstitalOnMainMenu[3].InnerText;
-            AdConstants.fOnBecomeActiveChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
-            AdConstants.fOnBecomeActiveAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
-            AdConstants.fOnBecomeActiveAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
-            AdConstants.fOnBecomeActiveVungleVideo = intrstitalOnMainMenu[11].InnerText;
-            AdConstants.fOnBecomeActivePlayhaven = intrstitalOnMainMenu[13].InnerText;
-            AdConstants.fOnBecomeActiveUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
-            AdConstants.fOnBecomeActiveAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
-            AdConstants.fOnBecomeActiveShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);
+            AdConstants.fOnBecomeActiveApplovin = intrstitalOnBecomeActive[1].InnerText;
+            AdConstants.fOnBecomeActiveChartbhoost = intrstitalOnBecomeActive[3].InnerText;
+            AdConstants.fOnBecomeActiveChartbhoostVideoAd = intrstitalOnBecomeActive[5].InnerText;
+            AdConstants.fOnBecomeActiveAmazonFullScreen = intrstitalOnBecomeActive[7].InnerText;
+            AdConstants.fOnBecomeActiveAdmobFullScreen  = intrstitalOnBecomeActive[9].InnerText;
+            AdConstants.fOnBecomeActiveVungleVideo = intrstitalOnBecomeActive[11].InnerText;
+            AdConstants.fOnBecomeActivePlayhaven = intrstitalOnBecomeActive[13].InnerText;
+            AdConstants.fOnBecomeActiveUnityAdVideo = intrstitalOnBecomeActive[15].InnerText;
+            AdConstants.fOnBecomeActiveAdColonyVideo = intrstitalOnBecomeActive[17].InnerText;
+            AdConstants.fOnBecomeActiveShowAfterCount = float.Parse(intrstitalOnBecomeActive[19].InnerText);
         }
 
         if (values[2].InnerText == "OnCharacterSelection")
@@ -224,34 +224,34 @@ public class LoadPlistData : MonoBehaviour
 
         if (values[6].InnerText == "OnGameover")
         {       
-            XmlNodeList intrstitalOnMainMenu = values[7].ChildNodes;
+            XmlNodeList intrstitalOnGameover = values[7].ChildNodes;
 
-            AdConstants.fOnGameoverApplovin = intrstitalOnMainMenu[1].InnerText;
-            AdConstants.fOnGameoverChartbhoost = intrstitalOnMainMenu[3].InnerText;
-            AdConstants.fOnGameoverChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
-            AdConstants.fOnGameoverAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
-            AdConstants.fOnGameoverAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
-            AdConstants.fOnGameoverVungleVideo = intrstitalOnMainMenu[11].InnerText;
-            AdConstants.fOnGameoverPlayhaven = intrstitalOnMainMenu[13].InnerText;
-            AdConstants.fOnGameoverUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
-            AdConstants.fOnGameoverAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
-            AdConstants.fOnGameoverShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);
+            AdConstants.fOnGameoverApplovin = intrstitalOnGameover[1].InnerText;
+            AdConstants.fOnGameoverChartbhoost = intrstitalOnGameover[3].InnerText;
+            AdConstants.fOnGameoverChartbhoostVideoAd = intrstitalOnGameover[5].InnerText;
+            AdConstants.fOnGameoverAmazonFullScreen = intrstitalOnGameover[7].InnerText;
+            AdConstants.fOnGameoverAdmobFullScreen  = intrstitalOnGameover[9].InnerText;
+            AdConstants.fOnGameoverVungleVideo = intrstitalOnGameover[11].InnerText;
+            AdConstants.fOnGameoverPlayhaven = intrstitalOnGameover[13].InnerText;
+            AdConstants.fOnGameoverUnityAdVideo = intrstitalOnGameover[15].InnerText;
+            AdConstants.fOnGameoverAdColonyVideo = intrstitalOnGameover[17].InnerText;
+            AdConstants.fOnGameoverShowAfterCount = float.Parse(intrstitalOnGameover[19].InnerText);
         }
 
         if (values[8].InnerText == "OnLevelsMenu")
         {          
-            XmlNodeList intrstitalOnMainMenu = values[9].ChildNodes;
+            XmlNodeList intrstitalOnLevelsMenu = values[9].ChildNodes;
 
-            AdConstants.fOnLevelsMenuApplovin = intrstitalOnMainMenu[1].InnerText;
-            AdConstants.fOnLevelsMenuChartbhoost = intrstitalOnMainMenu[3].InnerText;
-            AdConstants.fOnLevelsMenuChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
-            AdConstants.fOnLevelsMenuAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
-            AdConstants.fOnLevelsMenuAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
-            AdConstants.fOnLevelsMenuVungleVideo = intrstitalOnMainMenu[11].InnerText;
-            AdConstants.fOnLevelsMenuPlayhaven = intrstitalOnMainMenu[13].InnerText;
-            AdConstants.fOnLevelsMenuUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
-            AdConstants.fOnLevelsMenuAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
-            AdConstants.fOnLevelsMenuShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);
+            AdConstants.fOnLevelsMenuApplovin = intrstitalOnLevelsMenu[1].InnerText;
+            AdConstants.fOnLevelsMenuChartbhoost = intrstitalOnLevelsMenu[3].InnerText;
+            AdConstants.fOnLevelsMenuChartbhoostVideoAd = intrstitalOnLevelsMenu[5].InnerText;
+            AdConstants.fOnLevelsMenuAmazonFullScreen = intrstitalOnLevelsMenu[7].InnerText;
+            AdConstants.fOnLevelsMenuAdmobFullScreen  = intrstitalOnLevelsMenu[9].InnerText;
+            AdConstants.fOnLevelsMenuVungleVideo = intrstitalOnLevelsMenu[11].InnerText;
+            AdConstants.fOnLevelsMenuPlayhaven = intrstitalOnLevelsMenu[13].InnerText;
+            AdConstants.fOnLevelsMenuUnityAdVideo = intrstitalOnLevelsMenu[15].InnerText;
+            AdConstants.fOnLevelsMenuAdColonyVideo = intrstitalOnLevelsMenu[17].InnerText;
+            AdConstants.fOnLevelsMenuShowAfterCount = float.Parse(intrstitalOnLevelsMenu[19].InnerText);
             Debug.Log("BRINOZO--->>>"+ AdConstants.fOnMainMenuAdColonyVideo+AdConstants.fOnMainMenuShowAfterCount);
         }
 
@@ -275,36 +275,36 @@ public class LoadPlistData : MonoBehaviour
 
         if (values[12].InnerText == "OnPauseMenu")
         {
-            XmlNodeList intrstitalOnMainMenu = values[13].ChildNodes;
+            XmlNodeList intrstitalOnPauseMenu = values[13].ChildNodes;
 
-            AdConstants.fOnPauseApplovin = intrstitalOnMainMenu[1].InnerText;
-            AdConstants.fOnPauseChartbhoost = intrstitalOnMainMenu[3].InnerText;
-            AdConstants.fOnPauseChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
-            AdConstants.fOnPauseAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
-            AdConstants.fOnPauseAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
-            AdConstants.fOnPauseVungleVideo = intrstitalOnMainMenu[11].InnerText;
-            AdConstants.fOnPausePlayhaven = intrstitalOnMainMenu[13].InnerText;
-            AdConstants.fOnPauseUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
-            AdConstants.fOnPauseAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
-             AdConstants.fOnPauseShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText); 
+            AdConstants.fOnPauseApplovin = intrstitalOnPauseMenu[1].InnerText;
+            AdConstants.fOnPauseChartbhoost = intrstitalOnPauseMenu[3].InnerText;
+            AdConstants.fOnPauseChartbhoostVideoAd = intrstitalOnPauseMenu[5].InnerText;
+            AdConstants.fOnPauseAmazonFullScreen = intrstitalOnPauseMenu[7].InnerText;
+            AdConstants.fOnPauseAdmobFullScreen  = intrstitalOnPauseMenu[9].InnerText;
+            AdConstants.fOnPauseVungleVideo = intrstitalOnPauseMenu[11].InnerText;
+            AdConstants.fOnPausePlayhaven = intrstitalOnPauseMenu[13].InnerText;
+            AdConstants.fOnPauseUnityAdVideo = intrstitalOnPauseMenu[15].InnerText;
+            AdConstants.fOnPauseAdColonyVideo = intrstitalOnPauseMenu[17].InnerText;
+             AdConstants.fOnPauseShowAfterCount = float.Parse(intrstitalOnPauseMenu[19].InnerText); 
         }  
         
 
         if (values[14].InnerText == "OnPlaying")
         {
 
-            XmlNodeList intrstitalOnMainMenu = values[15].ChildNodes;
+            XmlNodeList intrstitalOnPlaying = values[15].ChildNodes;
 
-            AdConstants.fOnPlayingApplovin = intrstitalOnMainMenu[1].InnerText;
-            AdConstants.fOnPlayingChartbhoost = intrstitalOnMainMenu[3].InnerText;
-            AdConstants.fOnPlayingChartbhoostVideoAd = intrstitalOnMainMenu[5].InnerText;
-            AdConstants.fOnPlayingAmazonFullScreen = intrstitalOnMainMenu[7].InnerText;
-            AdConstants.fOnPlayingAdmobFullScreen  = intrstitalOnMainMenu[9].InnerText;
-            AdConstants.fOnPlayingVungleVideo = intrstitalOnMainMenu[11].InnerText;
-            AdConstants.fOnPlayingPlayhaven = intrstitalOnMainMenu[13].InnerText;
-            AdConstants.fOnPlayingUnityAdVideo = intrstitalOnMainMenu[15].InnerText;
-            AdConstants.fOnPlayingAdColonyVideo = intrstitalOnMainMenu[17].InnerText;
-            AdConstants.fOnPlayingShowAfterCount = float.Parse(intrstitalOnMainMenu[19].InnerText);
+            AdConstants.fOnPlayingApplovin = intrstitalOnPlaying[1].InnerText;
+            AdConstants.fOnPlayingChartbhoost = intrstitalOnPlaying[3].InnerText;
+            AdConstants.fOnPlayingChartbhoostVideoAd = intrstitalOnPlaying[5].InnerText;
+            AdConstants.fOnPlayingAmazonFullScreen = intrstitalOnPlaying[7].InnerText;
+            AdConstants.fOnPlayingAdmobFullScreen  = intrstitalOnPlaying[9].InnerText;
+            AdConstants.fOnPlayingVungleVideo = intrstitalOnPlaying[11].InnerText;
+            AdConstants.fOnPlayingPlayhaven = intrstitalOnPlaying[13].InnerText;
+            AdConstants.fOnPlayingUnityAdVideo = intrstitalOnPlaying[15].InnerText;
+            AdConstants.fOnPlayingAdColonyVideo = intrstitalOnPlaying[17].InnerText;
+            AdConstants.fOnPlayingShowAfterCount = float.Parse(intrstitalOnPlaying[19].InnerText);
         }    
 
     }

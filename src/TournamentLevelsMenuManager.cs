@@ -39,16 +39,16 @@ public class TournamentLevelsMenuManager : MainMenuListener
 				// Row order follows the list order, which the match-end screen sorts by points, so
 				// the table shows teams in points order.
 				for (int index = 0; index < GameConstants.tournamentPlayingTeams.Count; index++) {
-						tournamentTeam ttt=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];
+						tournamentTeam team=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];
 						// The flag sprite name is the team name itself, so every team name needs a
 						// sprite of the same name in the atlas.
-						tournamentTeamsRankingArray[index].GetComponentInChildren<UISprite>().spriteName = ttt.name;
+						tournamentTeamsRankingArray[index].GetComponentInChildren<UISprite>().spriteName = team.name;
 						UILabel[] labelArray=tournamentTeamsRankingArray[index].GetComponentsInChildren<UILabel>();
 						/// 0 Win, 1 Lose, 2 Draw, 3 Pts		
-						labelArray[0].text=ttt.win.ToString();
-						labelArray[1].text=ttt.lose.ToString();
-						labelArray[2].text=ttt.draw.ToString();
-						labelArray[3].text=ttt.pointss.ToString();			
+						labelArray[0].text=team.win.ToString();
+						labelArray[1].text=team.lose.ToString();
+						labelArray[2].text=team.draw.ToString();
+						labelArray[3].text=team.pointss.ToString();			
 				}
 
 				/*	deactivating the teams boxes which are not the part of the groups */
@@ -65,9 +65,9 @@ public class TournamentLevelsMenuManager : MainMenuListener
 				
 				
 				for (int index = 0; index < GameConstants.tournamentPlayingTeams.Count; index++) {
-						tournamentTeam ttt=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];		
-						if(ttt.matchNumber==GameConstants.tournamentMatchNumber){
-								ttt.playing=true;
+						tournamentTeam team=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];		
+						if(team.matchNumber==GameConstants.tournamentMatchNumber){
+								team.playing=true;
 								break;
 						}
 				}
@@ -86,12 +86,12 @@ public class TournamentLevelsMenuManager : MainMenuListener
 						/* reading the current matches team and getting the team with witch we have to play the match.  */	
 						
 						for (int index = 0; index < GameConstants.tournamentPlayingTeams.Count; index++) {	
-								tournamentTeam ttt=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];		
+								tournamentTeam team=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];		
 								
-								if( !ttt.alreadyPlayedWithHost&& ttt.name!=GameConstants.mySelectedTeam){
-										ttt.alreadyPlayedWithHost=true;
-										GameConstants.tournamentOppenentTeam=ttt.name;
-										Debug.Log("opponnet team is "+ttt.name+" myselectedteam "+GameConstants.mySelectedTeam);
+								if( !team.alreadyPlayedWithHost&& team.name!=GameConstants.mySelectedTeam){
+										team.alreadyPlayedWithHost=true;
+										GameConstants.tournamentOppenentTeam=team.name;
+										Debug.Log("opponnet team is "+team.name+" myselectedteam "+GameConstants.mySelectedTeam);
 										
                							               break;
 								}

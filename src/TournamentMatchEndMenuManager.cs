@@ -107,13 +107,13 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
                 		
 						
 						for (int index = 0; index < GameConstants.tournamentPlayingTeams.Count; index++) {
-								tournamentTeam ttt=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];			
-								if(ttt.name==GameConstants.mySelectedTeam){
-										ttt.pointss+=GameConstants.tournamentMatchDrawPoints;
-										ttt.draw++;
-								}else if(ttt.name ==GameConstants.tournamentOppenentTeam){
-										ttt.pointss+=GameConstants.tournamentMatchDrawPoints;
-										ttt.draw++;
+								tournamentTeam team=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];			
+								if(team.name==GameConstants.mySelectedTeam){
+										team.pointss+=GameConstants.tournamentMatchDrawPoints;
+										team.draw++;
+								}else if(team.name ==GameConstants.tournamentOppenentTeam){
+										team.pointss+=GameConstants.tournamentMatchDrawPoints;
+										team.draw++;
 								}
 						}
 						
@@ -122,26 +122,26 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 						
 						for (int index = 0; index < GameConstants.tournamentPlayingTeams.Count; index++) {
 								
-								tournamentTeam ttt=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];			
-								if(ttt.name==GameConstants.mySelectedTeam){
-										ttt.pointss+=GameConstants.tournamentMatchWinPoints;
-										ttt.win++;
-								}else if(ttt.name ==GameConstants.tournamentOppenentTeam){
-										ttt.pointss+=GameConstants.tournamentMatchLosePoints;
-										ttt.lose++;
+								tournamentTeam team=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];			
+								if(team.name==GameConstants.mySelectedTeam){
+										team.pointss+=GameConstants.tournamentMatchWinPoints;
+										team.win++;
+								}else if(team.name ==GameConstants.tournamentOppenentTeam){
+										team.pointss+=GameConstants.tournamentMatchLosePoints;
+										team.lose++;
 								}
 						}
 						
 				} else {
 						
 						for (int index = 0; index < GameConstants.tournamentPlayingTeams.Count; index++) {
-								tournamentTeam ttt=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];
-								if(ttt.name==GameConstants.mySelectedTeam){
-										ttt.pointss+=GameConstants.tournamentMatchLosePoints;
-										ttt.lose++;
-								}else if(ttt.name ==GameConstants.tournamentOppenentTeam){
-										ttt.pointss+=GameConstants.tournamentMatchWinPoints;
-										ttt.win++;
+								tournamentTeam team=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];
+								if(team.name==GameConstants.mySelectedTeam){
+										team.pointss+=GameConstants.tournamentMatchLosePoints;
+										team.lose++;
+								}else if(team.name ==GameConstants.tournamentOppenentTeam){
+										team.pointss+=GameConstants.tournamentMatchWinPoints;
+										team.win++;
 								}	
 						}
 				}
@@ -194,21 +194,21 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 			int numbering=0;
 			for (int index = 0; index < GameConstants.tournamentPlayingTeams.Count; index++) {
 				
-				   tournamentTeam ttt=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];
-				   Debug.Log("tournament teamm "+ttt+"  "+GameConstants.mySelectedTeam+"   "+GameConstants.tournamentOppenentTeam);
-				            if(ttt.name==GameConstants.mySelectedTeam ||ttt.name ==GameConstants.tournamentOppenentTeam){
+				   tournamentTeam team=(tournamentTeam)GameConstants.tournamentPlayingTeams[index];
+				   Debug.Log("tournament teamm "+team+"  "+GameConstants.mySelectedTeam+"   "+GameConstants.tournamentOppenentTeam);
+				            if(team.name==GameConstants.mySelectedTeam ||team.name ==GameConstants.tournamentOppenentTeam){
 					continue;
 					}
 					
 					switch(randomResult[numbering]){
 							case 0 :
-									ttt.lose++;
+									team.lose++;
 									break;
 							case 1:
-									ttt.draw++;;
+									team.draw++;;
 									break;
 							case 2:
-									ttt.win++;
+									team.win++;
 									break;		
 					}
 					
@@ -217,14 +217,14 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 						
 						// The result code doubles as the points given: 0 for a loss, 1 for a draw,
 						// 2 for a win.
-						ttt.pointss+=randomResult[numbering];
+						team.pointss+=randomResult[numbering];
 						numbering++;
 						
 				}
 		
 				
 				// Ascending sort, so the team with the most points ends up last in the list.
-				GameConstants.tournamentPlayingTeams.Sort(new sortPlayerStatsSpeed());
+				GameConstants.tournamentPlayingTeams.Sort(new sortTeamsByPoints());
 
 				
 				
@@ -253,7 +253,7 @@ public class TournamentMatchEndMenuManager : MonoBehaviour
 		/// <summary>
 		/// Orders by points only; teams on equal points keep no guaranteed order.
 		/// </summary>
-		private class sortPlayerStatsSpeed : IComparer
+		private class sortTeamsByPoints : IComparer
 		{
 				int IComparer.Compare (System.Object a, System.Object b)
 		{
