@@ -313,13 +313,13 @@ public class LoadPlistData : MonoBehaviour
     {   
         for (int i = 0; i < levelcontent.Count; i++)
         {        
-            XmlNode get = levelcontent[i];
+            XmlNode node = levelcontent[i];
 
-            if (get.InnerText == "RateMePopUp")
+            if (node.InnerText == "RateMePopUp")
             {   
                 i++;
-                get = levelcontent[i];
-                XmlNodeList ratepopups = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList ratepopups = node.ChildNodes;
 
                 GameConstants.ratepopubRateMeAfter = int.Parse(ratepopups[1].InnerText);
                 GameConstants.ratepopubTitle = ratepopups[3].InnerText;
@@ -331,47 +331,47 @@ public class LoadPlistData : MonoBehaviour
                 GameConstants.ratepopubMoreGamesUrl = ratepopups[15].InnerText;
             }  
             
-            else if (get.InnerText == "Banner")
+            else if (node.InnerText == "Banner")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList banners = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList banners = node.ChildNodes;
                 bannerSetupValues(i,banners);
             }          
 
-            else if (get.InnerText == "NagScreen")
+            else if (node.InnerText == "NagScreen")
             {
                 i++;
-                get = levelcontent[i];                
-                XmlNodeList interstitals = get.ChildNodes;   
+                node = levelcontent[i];                
+                XmlNodeList interstitals = node.ChildNodes;   
                 interstitalSetupValues(i,interstitals);
             } 
  
-            else if (get.InnerText == "MoreScreen")
+            else if (node.InnerText == "MoreScreen")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList moreScreens = get.ChildNodes; 
+                node = levelcontent[i];
+                XmlNodeList moreScreens = node.ChildNodes; 
                 MoreScreenValues(i,moreScreens);
             }
 
-            else if (get.InnerText == "MoreGamesLinks")
+            else if (node.InnerText == "MoreGamesLinks")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList moreGamesLinks = get.ChildNodes; 
+                node = levelcontent[i];
+                XmlNodeList moreGamesLinks = node.ChildNodes; 
                 MoreGamesLinksValues(i,moreGamesLinks);
             }    
 
-            else if (get.InnerText == "Sharing")
+            else if (node.InnerText == "Sharing")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList sharing = get.ChildNodes; 
+                node = levelcontent[i];
+                XmlNodeList sharing = node.ChildNodes; 
                 SharingValues(i,sharing);
             }
             
-            else if (get.InnerText == "adsOnVersion")
+            else if (node.InnerText == "adsOnVersion")
             {
                 i++;
                 AdConstants.adVersion = float.Parse(levelcontent[i].InnerText, System.Globalization.CultureInfo.InvariantCulture);
@@ -425,110 +425,110 @@ public class LoadPlistData : MonoBehaviour
     {           
         for (int i = 0; i < levelcontent.Count; i++)
         {        
-            XmlNode get = levelcontent[i];
+            XmlNode node = levelcontent[i];
             
-            if (get.InnerText == "Amazon")
+            if (node.InnerText == "Amazon")
             {           
                 i++;
-                get = levelcontent[i];
-                XmlNodeList amazon = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList amazon = node.ChildNodes;
                 AdConstants.amazonAppID = amazon[1].InnerText;
             }            
 
-            else if (get.InnerText == "Chartboost")
+            else if (node.InnerText == "Chartboost")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList chartboost = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList chartboost = node.ChildNodes;
                 AdConstants.chartbhoostAppID = chartboost[1].InnerText;
                 AdConstants.chartbhoostAppSignature = chartboost[3].InnerText;
                 
             }
             
-            else if (get.InnerText == "ChartbhoostVideoAd")
+            else if (node.InnerText == "ChartbhoostVideoAd")
             {
                 i++;          
             }
 
-            else if (get.InnerText == "Flurry")
+            else if (node.InnerText == "Flurry")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList flurry = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList flurry = node.ChildNodes;
                 AdConstants.flurryAppID = flurry[1].InnerText;
                 
             }
 
-            else if (get.InnerText == "Admob")
+            else if (node.InnerText == "Admob")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList admob = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList admob = node.ChildNodes;
                 AdConstants.admobBannerId = admob[1].InnerText;
                 AdConstants.admobIntersitialId = admob[3].InnerText;
                 
             }
 
-            else if (get.InnerText == "PlayHaven")
+            else if (node.InnerText == "PlayHaven")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList playhaven = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList playhaven = node.ChildNodes;
                 AdConstants.playhavenAppID = playhaven[1].InnerText;
                 AdConstants.playhavenAppSecret = playhaven[3].InnerText;
             }
 
-            else if (get.InnerText == "UnityAds")
+            else if (node.InnerText == "UnityAds")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList unityAds = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList unityAds = node.ChildNodes;
                 AdConstants.unityAdsAppID = unityAds[1].InnerText;
             }
 
-            else if (get.InnerText == "VungleAds")
+            else if (node.InnerText == "VungleAds")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList vangle = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList vangle = node.ChildNodes;
                 AdConstants.vungleAppID = vangle[1].InnerText;
             }
 
-            else if (get.InnerText == "Tapjoy")
+            else if (node.InnerText == "Tapjoy")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList tapjoy = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList tapjoy = node.ChildNodes;
                 AdConstants.tapjoyAppID = tapjoy[1].InnerText;
                 AdConstants.tapjoyAppSecret = tapjoy[3].InnerText;
             }
 
-            else if (get.InnerText == "AdColony")
+            else if (node.InnerText == "AdColony")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList adcolony = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList adcolony = node.ChildNodes;
                 AdConstants.adColonyAppID = adcolony[1].InnerText;
                 AdConstants.adColonyZone1 = adcolony[3].InnerText;
                 AdConstants.adColonyZone2 = adcolony[5].InnerText;
             }
 
-            else if (get.InnerText == "Extras")
+            else if (node.InnerText == "Extras")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList extras = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList extras = node.ChildNodes;
                 GameConstants.googleAnalyticsKey = extras[1].InnerText;
                 AdConstants.AdColonyAdOnStart = int.Parse(extras[3].InnerText);
                 GameConstants.getEmail = int.Parse(extras[5].InnerText);
                 GameConstants.signupGooglePlayServices = int.Parse(extras[7].InnerText);
             }
 
-            else if (get.InnerText == "storeAppID")
+            else if (node.InnerText == "storeAppID")
             {
                 i++;
-                get = levelcontent[i];
-                XmlNodeList storeAppID = get.ChildNodes;
+                node = levelcontent[i];
+                XmlNodeList storeAppID = node.ChildNodes;
                 AdConstants.storeAppID = storeAppID[0].InnerText;
             }
         }

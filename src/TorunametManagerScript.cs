@@ -54,12 +54,12 @@ public class TorunametManagerScript : MonoBehaviour {
 	public void selectRandomTeamsForTournament() {
 		string[] listOfTeams = ControllerScript.getArrayOfTeams();
 		int randomResult = Random.Range(0,4);
-		string temp = listOfTeams[randomResult];
+		string randomTeam = listOfTeams[randomResult];
 
-		if (!arrayOfTeams.Contains (temp) && !temp.Equals(GameConstants.mySelectedTeam)) {
+		if (!arrayOfTeams.Contains (randomTeam) && !randomTeam.Equals(GameConstants.mySelectedTeam)) {
 		
-			arrayOfTeams.Add (temp);
-			ControllerScript.team2 = temp;
+			arrayOfTeams.Add (randomTeam);
+			ControllerScript.team2 = randomTeam;
 			Debug.Log (GameConstants.mySelectedTeam + " VS " + ControllerScript.team2);
 				
 		} else {
